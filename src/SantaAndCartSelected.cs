@@ -23,7 +23,7 @@ public class SantaAndCartSelected : MonoBehaviour {
 		}
 		for(int i=0; i<selectedCart.Length; i++)
 		{
-			if(PlayerPrefs.GetInt("SelectedCart") == i)
+			if(PlayerPrefs.GetInt("SelectedDog") == i)
 			{
 				selectedCart[i].SetActive(true);
 			}

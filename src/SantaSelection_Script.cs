@@ -218,9 +218,9 @@ public class SantaSelection_Script : MonoBehaviour
 		switch(SANTAIndex)
 		{
 		case 1:
-			if(PlayerPrefs.GetInt("TotalCoins") >= 300)
+			if(PlayerPrefs.GetInt("TotalCoins") >= 400)
 			{
-				buyPopUP.BIKECost = 300;
+				buyPopUP.BIKECost = 400;
 				buyPopUpSuccess.SetActive(true);
 			}
 			else
@@ -230,9 +230,9 @@ public class SantaSelection_Script : MonoBehaviour
 			break;
 			
 		case 2:
-			if(PlayerPrefs.GetInt("TotalCoins") >= 500 )
+			if(PlayerPrefs.GetInt("TotalCoins") >= 600 )
 			{
-				buyPopUP.BIKECost = 500;
+				buyPopUP.BIKECost = 600;
 				buyPopUpSuccess.SetActive(true);
 			}
 			else

@@ -57,6 +57,27 @@ public class SliderController : MonoBehaviour {
 		// int.Parse throws on text that is not a number, so the button argument must be a plain
 		// integer.
 		cashAdded = int.Parse (bonusPoints);
+		if(Advertisement.IsReady(zoneId))
+		{
+			Advertisement.Show(zoneId, new ShowOptions { resultCallback = HandleShowResult });
+		}
+		else
+		{
+			gos_VideoNotAvaiable.SetActive(true);
+			Invoke("VideoNotShow", 2f);
+		}
+	}
+
+	/// <summary>
+	/// Only a video watched to the end pays the bonus.
+	/// </summary>
+	void HandleShowResult(ShowResult result)
+	{
+		if(result == ShowResult.Finished)
+		{
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + cashAdded);
+			Congratulaion();
+		}
 	}
 
 	public void Congratulaion()

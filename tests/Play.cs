@@ -32,5 +32,6 @@ public abstract class Play
     protected static GameObject Get(string name) => Host.Named(name);
     protected static bool Active(string name) => Get(name).activeInHierarchy;
     protected static string Text(string name) => Get(name).GetComponent<Text>().text;
-    protected static Sprite Sprite(string name) => Get(name).GetComponent<Image>().sprite;
+    protected static string Sprite(string name) => Get(name).GetComponent<Image>().sprite.name;
+    protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 }
