@@ -26,9 +26,7 @@ public class MissionComplete : MonoBehaviour {
 			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + remainedPoints);
 		} else if (PlayerPrefs.GetInt ("level") == 3) {
 			missionCompleteBonus = 100;
-			// Level 3 alone multiplies leftover time by 5, so a 100 bonus with 20 seconds left
-			// adds 100 + 20×5 = 200.
-			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + (remainedPoints * 5));
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + remainedPoints);
 		} else if (PlayerPrefs.GetInt ("level") == 4) {
 			missionCompleteBonus = 150;
 			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + remainedPoints);
@@ -60,8 +58,6 @@ public class MissionComplete : MonoBehaviour {
 			PlayerPrefs.SetInt ("level" + (PlayerPrefs.GetInt("level") + 1), 1);
 		}
 
-		// This is bonus plus unmultiplied time, so on level 3 it differs from what was added to
-		// TotalCoins.
 		gameEarnPoints = missionCompleteBonus + remainedPoints;
 	}
 }

@@ -13,36 +13,36 @@ public class MissionVoices : MonoBehaviour {
 	void Start () 
 	{ 
 		// Invoke finds methods by name, so renaming LevelOne, LevelSeven or LevelEight stops them
-		// silently. Levels 1–5 and 8 onward set nothing up here.
-		if(PlayerPrefs.GetInt("SelectLevel") == 0)
+		// silently. Only levels 1, 7 and 8 set anything up here.
+		if(PlayerPrefs.GetInt("level") == 1)
 		{
 			Invoke("LevelOne",1.0f);
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 1)
+		else if(PlayerPrefs.GetInt("level") == 2)
 		{ 
 			
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 2)
+		else if(PlayerPrefs.GetInt("level") == 3)
 		{ 
 			
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 3)
+		else if(PlayerPrefs.GetInt("level") == 4)
 		{ 
 			
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 4)
+		else if(PlayerPrefs.GetInt("level") == 5)
 		{ 
 			
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 5)
+		else if(PlayerPrefs.GetInt("level") == 6)
 		{ 
 			
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 6)
+		else if(PlayerPrefs.GetInt("level") == 7)
 		{ 
 			Invoke("LevelSeven",3.0f);
 		}
-		else if(PlayerPrefs.GetInt("SelectLevel") == 7)
+		else if(PlayerPrefs.GetInt("level") == 8)
 		{ 
 			Invoke("LevelEight",3.0f);
 			
