@@ -103,9 +103,10 @@ namespace UnityEngine
                         Call(b, "OnAnimatorIK", 0);
             for (Invocation due; (due = invokes.Where(i => i.due <= time).OrderBy(i => i.due).FirstOrDefault()) != null;)
             {
-                invokes.Remove(due);
                 if (due.repeat > 0)
-                    invokes.Add(new Invocation { target = due.target, method = due.method, due = due.due + due.repeat, repeat = due.repeat });
+                    due.due += due.repeat;
+                else
+                    invokes.Remove(due);
                 Call(due.target, due.method);
             }
             foreach (var c in running)
@@ -163,7 +164,7 @@ namespace UnityEngine
     {
         public string name;
 
-        public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).kept = true;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
     }
 
     public class GameObject : Object
