@@ -288,9 +288,12 @@ GameObject.Find("admob").GetComponent<GoogleMobileAdsDemoScript>().RequestInters
             }
             case "menu": 
             {
-              // The time scale persists across scene loads, so it is reset before leaving;
+              // The time scale persists across scene loads, so it is reset before leaving, and the
+              // paused and failed flags that Update turns back into a zero scale are cleared;
               // otherwise a pause-then-menu would load a frozen scene.
               Time.timeScale=1;
+              paused=false;
+              failed=false;
                 GameObject.Find("admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
 GameObject.Find("admob").GetComponent<GoogleMobileAdsDemoScript>().RequestInterstitial();
                 Application.LoadLevel ("Menu");

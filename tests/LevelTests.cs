@@ -111,9 +111,10 @@ public class LevelTests : Play
         Assert.True(Active("Gift1"));
         Assert.False(Get("Destination5").GetComponent<BoxCollider>().enabled);
 
-        Do("click GameCanvas GameplayUIController menu", "run 0.1");
+        Do("click GameCanvas GameplayUIController pause", "click GameCanvas GameplayUIController menu", "run 0.1");
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.True(Active("MainMenu"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -131,6 +132,9 @@ public class LevelTests : Play
         Assert.False(Active("GamePlayPanel"));
         Assert.Equal("00:00", Text("TimerText"));
         Assert.Equal(0, Time.timeScale);
+
+        Do("click GameCanvas GameplayUIController menu", "run 0.1");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
