@@ -9,6 +9,7 @@ public class LayerMaskExampleScript : MonoBehaviour
     public bool  timerBool = true;
     void Start(){
         animator = GetComponent<Animator>();
+        startTime = Time.time;
     }
 
     void Update(){

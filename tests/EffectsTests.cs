@@ -44,6 +44,7 @@ public class EffectsTests : Play
     [Fact]
     public void The_layer_weight_fades_up_to_1_and_back()
     {
+        Do("run 2", "load GamePlay");
         List<float> weights = new List<float>();
         for (int i = 0; i < 150; i++)
         {
