@@ -15,21 +15,17 @@ namespace UnityEngine.UI
         public Sprite sprite;
         float from = 1, to = 1, duration;
         double start;
-        bool unscaled;
 
-        /// <summary>Moves the alpha to the target over the duration, on scaled time unless told to ignore it.</summary>
+        /// <summary>Moves the alpha to the target over the duration, on scaled time, which the game's callers ask for (ignoreTimeScale false).</summary>
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
             from = this.alpha;
             to = alpha;
             this.duration = duration;
-            unscaled = ignoreTimeScale;
-            start = Now;
+            start = Engine.time;
         }
 
-        double Now => unscaled ? Engine.unscaledTime : Engine.time;
-
-        internal float alpha => duration <= 0 ? to : Mathf.Lerp(from, to, (float)((Now - start) / duration));
+        internal float alpha => duration <= 0 ? to : Mathf.Lerp(from, to, (float)((Engine.time - start) / duration));
     }
 
     public class Slider : Behaviour

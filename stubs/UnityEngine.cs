@@ -22,7 +22,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
-        internal static double time, unscaledTime;
+        internal static double time;
         internal static string pendingLevel;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -39,7 +39,7 @@ namespace UnityEngine
             coroutines.Clear();
             PlayerPrefs.DeleteAll();
             Input.pressed.Clear();
-            time = unscaledTime = 0;
+            time = 0;
             Time.timeScale = 1;
             pendingLevel = null;
             quit = false;
@@ -87,7 +87,6 @@ namespace UnityEngine
         {
             var running = coroutines.ToList();
             time += frameTime * Time.timeScale;
-            unscaledTime += frameTime;
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && b.isActiveAndEnabled)
                 {
