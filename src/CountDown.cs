@@ -69,7 +69,7 @@ public class CountDown : MonoBehaviour {
 	
 		// Disabling only stops later frames; this frame still counts down once more.
 		if(Indication.timeStop == true) {
-		gameObject.GetComponent<CountDown>().enabled = false;
+		enabled = false;
 		}
 		
 		timeLeft -= Time.deltaTime;
@@ -82,7 +82,7 @@ public class CountDown : MonoBehaviour {
 			seconds = 59;
 		if(timeLeft < 10){
 			if (!gamePlayManager.failed && !gamePlayManager.paused && !gamePlayManager.succeeded && !gamePlayManager.delivered) {
-				timerText.GetComponent<Text>().color = timerColor.GetComponent<Text>().color;
+				timerText.color = timerColor.color;
 				alarmingSound.SetActive(true);
 		}
 		 else {
