@@ -30,13 +30,11 @@ public class MainMenu_Script : MonoBehaviour {
 			break;
 
 		case "Rate":
-			string rate = "https://play.google.com/store/apps/details?id=com.example.drug.sniffer.sim";
-			Application.OpenURL (rate);
+			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.drug.sniffer.sim");
 			break;
 
 		case "More":
-			string moreApps = "https://play.google.com/store/apps/dev?id=0000000000000000000";
-			Application.OpenURL (moreApps);
+			Application.OpenURL ("https://play.google.com/store/apps/dev?id=0000000000000000000");
 			break;
 		}
 
